@@ -1,0 +1,96 @@
+namespace VSPortLib
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Dual interface: 0x10c0 marks it dual, nonextensible and dispatchable. Callers bind to vtable
+    /// slots in declaration order, so members must not be reordered or inserted. Each DispId must
+    /// stay exactly as declared, even where the numbers skip.
+    /// </summary>
+    [Guid("49cd4b3f-7bb6-4952-ba69-158cf9b03ea6"), TypeLibType(0x10c0), ComImport]
+    public interface IVSPortAx
+    {
+        /// <summary>
+        /// PreserveSig is not set, so a failing HRESULT throws COMException and the bool is the
+        /// separate retval. A false result and an exception are two distinct failure paths to
+        /// handle.
+        /// </summary>
+        [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool CreatePort([In, MarshalAs(UnmanagedType.BStr)] string PortName);
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool Delete();
+        /// <summary>
+        /// Buffer is a reference to one byte, used as the start of the data. Pass ref data[0] with
+        /// Count at most data.Length. An empty array has no element to pass, so handle zero length
+        /// before calling.
+        /// </summary>
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        int Write([In] ref byte Buffer, [In] int Count);
+        /// <summary>
+        /// Count goes in as the space available from Buffer and comes back as set by the callee.
+        /// Pass ref data[0] with Count no larger than data.Length.
+        /// </summary>
+        [DispId(4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        int Read(out byte Buffer, [Out, In] ref int Count);
+        [DispId(5), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetDSR([In] bool Dsr);
+        [DispId(6), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetCTS([In] bool Cts);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(9)]
+        bool PurgeQueue();
+        [DispId(10), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool ResetBus();
+        [DispId(11), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool Attach([In, MarshalAs(UnmanagedType.BStr)] string PortName);
+        [DispId(12), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetRING([In] bool Ring);
+        [DispId(13), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetDCD([In] bool Dcd);
+        [DispId(14), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetTimeouts([In] int ReadIntervalTimeout, [In] int ReadTotalTimeoutMultiplier, [In] int ReadTotalTimeoutConstant, [In] int WriteTotalTimeoutMultiplier, [In] int WriteTotalTimeoutConstant);
+        [DispId(0x10), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetStrictBaudrate([In] bool StrictBaudrate);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x12)]
+        bool SetBreak([In] bool Break);
+        [DispId(0x13), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetWiring([In] int Dtr, [In] int Rts, [In] int Out1, [In] int Out2);
+        [DispId(0x14), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string EnumVirtualPort([In] int NumberPort);
+        [DispId(0x17), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        int WriteStr([In, MarshalAs(UnmanagedType.BStr)] string String);
+        [DispId(0x18), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string ReadStr();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        object ReadArray([In] int Count);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a)]
+        int WriteArray([In, MarshalAs(UnmanagedType.Struct)] object Buffer);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x22)]
+        bool SetLineControl([In] int StopBits, [In] int Parity, [In] int WordLength);
+        /// <summary>
+        /// Both masks are unsigned here, while OnHandflow reports them as int.
+        /// </summary>
+        [DispId(0x23), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool SetHandflow([In] uint ControlHandShake, [In] uint FlowReplace, [In] int XOnLimit, [In] int XOffLimit);
+        /// <summary>
+        /// Each character is a signed byte. Values above 127 need an unchecked cast: for example
+        /// (sbyte)0xC8 is -56, because 200 - 256 = -56.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x25)]
+        bool SetChars([In] sbyte EofChar, [In] sbyte ErrorChar, [In] sbyte BreakChar, [In] sbyte EventChar, [In] sbyte XOnChar, [In] sbyte XOffChar);
+        [DispId(38), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool AppendAccessMask([In, MarshalAs(UnmanagedType.BStr)] string Mask, [In] bool Access);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x27)]
+        bool InsertAccessMask([In, MarshalAs(UnmanagedType.BStr)] string Mask, [In] bool Access, [In] int Pos);
+        [DispId(40), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool GetAccessMask([In] int Pos, [MarshalAs(UnmanagedType.BStr)] out string Mask, out bool Access);
+        [DispId(42), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        bool DeleteAccessMask([In] int Pos);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(43)]
+        bool ClearAccessMask();
+    }
+}

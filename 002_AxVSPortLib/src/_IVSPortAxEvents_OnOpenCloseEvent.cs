@@ -1,0 +1,15 @@
+namespace AxVSPortLib
+{
+	/// <summary>
+	/// Event arguments for OnOpenClose; opened is true when the port was opened.
+	/// </summary>
+	public class _IVSPortAxEvents_OnOpenCloseEvent
+	{
+		public bool opened;
+
+		public _IVSPortAxEvents_OnOpenCloseEvent(bool opened)
+		{
+			this.opened = opened;
+		}
+	}
+}
