@@ -12,4 +12,6 @@ namespace AxVSPortLib
 			this.baudrate = baudrate;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnBaudRateEventHandler(object sender, _IVSPortAxEvents_OnBaudRateEvent e);
 }

@@ -12,4 +12,6 @@ namespace AxVSPortLib
 			this.bBreak = bBreak;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnBreakEventHandler(object sender, _IVSPortAxEvents_OnBreakEvent e);
 }

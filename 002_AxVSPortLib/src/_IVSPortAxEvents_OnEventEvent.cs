@@ -12,4 +12,6 @@ namespace AxVSPortLib
 			this.evtMask = evtMask;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnEventEventHandler(object sender, _IVSPortAxEvents_OnEventEvent e);
 }

@@ -22,4 +22,6 @@ namespace AxVSPortLib
 			this.xOffLimit = xOffLimit;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnHandflowEventHandler(object sender, _IVSPortAxEvents_OnHandflowEvent e);
 }

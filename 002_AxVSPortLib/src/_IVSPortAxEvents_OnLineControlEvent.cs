@@ -19,4 +19,6 @@ namespace AxVSPortLib
 			this.wordLength = wordLength;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnLineControlEventHandler(object sender, _IVSPortAxEvents_OnLineControlEvent e);
 }

@@ -12,4 +12,6 @@ namespace AxVSPortLib
 			this.opened = opened;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnOpenCloseEventHandler(object sender, _IVSPortAxEvents_OnOpenCloseEvent e);
 }

@@ -12,4 +12,6 @@ namespace AxVSPortLib
 			this.ring = ring;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnRINGEventHandler(object sender, _IVSPortAxEvents_OnRINGEvent e);
 }

@@ -12,4 +12,6 @@ namespace AxVSPortLib
 			this.rts = rts;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnRTSEventHandler(object sender, _IVSPortAxEvents_OnRTSEvent e);
 }

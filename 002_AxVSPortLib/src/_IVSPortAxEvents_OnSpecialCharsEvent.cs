@@ -28,4 +28,6 @@ namespace AxVSPortLib
 			this.xOffChar = xOffChar;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnSpecialCharsEventHandler(object sender, _IVSPortAxEvents_OnSpecialCharsEvent e);
 }

@@ -25,4 +25,6 @@ namespace AxVSPortLib
 			this.writeTotalTimeoutConstant = writeTotalTimeoutConstant;
 		}
 	}
+
+	public delegate void _IVSPortAxEvents_OnTimeoutsEventHandler(object sender, _IVSPortAxEvents_OnTimeoutsEvent e);
 }
