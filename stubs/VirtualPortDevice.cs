@@ -83,7 +83,7 @@ namespace Stubs
 		}
 
 		public bool IsCreated { get { return this.Port != null; } }
-		public int HandleControl { get { return this.Port != null ? this.port.Handle : 0; } }
+		public int HandleControl { get { return this.Port?.Handle ?? 0; } }
 		public bool DeleteOnExit { get; set; }
 		public int CountVirtualPort { get { return VirtualPort.Bus.Count; } }
 
@@ -145,7 +145,7 @@ namespace Stubs
 			return this.Dequeue(Count);
 		}
 
-		public int InCount { get { return this.Port != null ? this.port.FromApplication.Count : 0; } }
+		public int InCount { get { return this.Port?.FromApplication.Count ?? 0; } }
 
 		public bool PurgeQueue()
 		{
@@ -266,17 +266,16 @@ namespace Stubs
 		public void EnumConnections(out IEnumConnections ppEnum) { throw new NotSupportedException(); }
 
 		/// <summary>
-		/// Changes this control's port as the application does and raises the event on the sinks of
-		/// every control that holds the port; false when there is none.
+		/// Raises an event on the sinks of every control that holds this control's port; false when
+		/// there is none.
 		/// </summary>
-		private bool Act(Action<VirtualPort> change, Action<_IVSPortAxEvents> raise)
+		private bool Raise(Action<_IVSPortAxEvents> raise)
 		{
 			VirtualPort current = this.Port;
 			if (current == null)
 			{
 				return false;
 			}
-			change(current);
 			foreach (VirtualPortDevice control in current.Controls.ToArray())
 			{
 				foreach (_IVSPortAxEvents sink in control.sinks.Values.ToArray())
@@ -292,58 +291,62 @@ namespace Stubs
 		{
 			VirtualPort current = this.Port;
 			return current != null && !current.IsOpened && current.Allows(appPath)
-				&& this.Act(opened => { opened.IsOpened = true; opened.AppPath = appPath; }, sink => sink.OnOpenClose(true));
+				&& this.Change(opened => { opened.IsOpened = true; opened.AppPath = appPath; }) && this.Raise(sink => sink.OnOpenClose(true));
 		}
 
 		public bool AppClose()
 		{
-			return this.IsOpened && this.Act(closed => { closed.IsOpened = false; closed.AppPath = ""; }, sink => sink.OnOpenClose(false));
+			return this.IsOpened && this.Change(closed => { closed.IsOpened = false; closed.AppPath = ""; }) && this.Raise(sink => sink.OnOpenClose(false));
 		}
 
 		public bool AppWrite(byte[] data)
 		{
-			return this.Act(current => Array.ForEach(data, current.FromApplication.Enqueue), sink => sink.OnRxChar(this.InCount));
+			return this.Change(current => Array.ForEach(data, current.FromApplication.Enqueue)) && this.Raise(sink => sink.OnRxChar(this.InCount));
 		}
 
 		public byte[] AppRead()
 		{
-			byte[] data = this.Port?.ToApplication.ToArray() ?? new byte[0];
-			this.Port?.ToApplication.Clear();
+			VirtualPort current = this.Port;
+			byte[] data = current?.ToApplication.ToArray() ?? new byte[0];
+			current?.ToApplication.Clear();
 			return data;
 		}
 
+		/// <summary>
+		/// Changes one of the application's outputs, and raises OnRING too when a wired RING follows.
+		/// </summary>
 		private bool SetOutput(Action<VirtualPort> change, Action<_IVSPortAxEvents> raise)
 		{
 			bool ring = (this.AppModemStatus & 0x40) != 0;
-			return this.Act(change, raise) && (ring == ((this.AppModemStatus & 0x40) != 0) || this.Act(current => { }, sink => sink.OnRING(!ring)));
+			return this.Change(change) && this.Raise(raise) && (ring == ((this.AppModemStatus & 0x40) != 0) || this.Raise(sink => sink.OnRING(!ring)));
 		}
 
 		public bool AppSetDtr(bool on) { return this.SetOutput(current => current.Dtr = on, sink => sink.OnDTR(on)); }
 		public bool AppSetRts(bool on) { return this.SetOutput(current => current.Rts = on, sink => sink.OnRTS(on)); }
-		public bool AppSetBaudrate(int baudrate) { return this.Act(current => current.Baudrate = baudrate, sink => sink.OnBaudRate(baudrate)); }
-		public bool AppSetEventMask(int mask) { return this.Act(current => { }, sink => sink.OnEvent(mask)); }
-		public bool AppSetBreak(bool on) { return this.Act(current => { }, sink => sink.OnBreak(on)); }
+		public bool AppSetBaudrate(int baudrate) { return this.Change(current => current.Baudrate = baudrate) && this.Raise(sink => sink.OnBaudRate(baudrate)); }
+		public bool AppSetEventMask(int mask) { return this.Raise(sink => sink.OnEvent(mask)); }
+		public bool AppSetBreak(bool on) { return this.Raise(sink => sink.OnBreak(on)); }
 
 		public bool AppSetLineControl(int stopBits, int parity, int wordLength)
 		{
-			return this.SetLineControl(stopBits, parity, wordLength) && this.Act(current => { }, sink => sink.OnLineControl(stopBits, parity, wordLength));
+			return this.SetLineControl(stopBits, parity, wordLength) && this.Raise(sink => sink.OnLineControl(stopBits, parity, wordLength));
 		}
 
 		public bool AppSetHandflow(uint controlHandShake, uint flowReplace, int xOnLimit, int xOffLimit)
 		{
 			return this.SetHandflow(controlHandShake, flowReplace, xOnLimit, xOffLimit)
-				&& this.Act(current => { }, sink => sink.OnHandflow(unchecked((int)controlHandShake), unchecked((int)flowReplace), xOnLimit, xOffLimit));
+				&& this.Raise(sink => sink.OnHandflow(unchecked((int)controlHandShake), unchecked((int)flowReplace), xOnLimit, xOffLimit));
 		}
 
 		public bool AppSetChars(byte eofChar, byte errorChar, byte breakChar, byte eventChar, byte xOnChar, byte xOffChar)
 		{
-			return this.Act(current => current.Chars = new[] { eofChar, errorChar, breakChar, eventChar, xOnChar, xOffChar }, sink => sink.OnSpecialChars(eofChar, errorChar, breakChar, eventChar, xOnChar, xOffChar));
+			return this.Change(current => current.Chars = new[] { eofChar, errorChar, breakChar, eventChar, xOnChar, xOffChar }) && this.Raise(sink => sink.OnSpecialChars(eofChar, errorChar, breakChar, eventChar, xOnChar, xOffChar));
 		}
 
 		public bool AppSetTimeouts(int readInterval, int readMultiplier, int readConstant, int writeMultiplier, int writeConstant)
 		{
 			return this.SetTimeouts(readInterval, readMultiplier, readConstant, writeMultiplier, writeConstant)
-				&& this.Act(current => { }, sink => sink.OnTimeouts(readInterval, readMultiplier, readConstant, writeMultiplier, writeConstant));
+				&& this.Raise(sink => sink.OnTimeouts(readInterval, readMultiplier, readConstant, writeMultiplier, writeConstant));
 		}
 
 		// What the application reads of the lines and settings that the control set
