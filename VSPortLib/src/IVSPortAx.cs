@@ -5,11 +5,11 @@ namespace VSPortLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Dual interface: 0x10c0 marks it dual, nonextensible and dispatchable. Callers bind to vtable
+    /// Dual, nonextensible and dispatchable interface. Callers bind to vtable
     /// slots in declaration order, so members must not be reordered or inserted. Each DispId must
     /// stay exactly as declared, even where the numbers skip.
     /// </summary>
-    [Guid("49cd4b3f-7bb6-4952-ba69-158cf9b03ea6"), TypeLibType(0x10c0), ComImport]
+    [Guid("49cd4b3f-7bb6-4952-ba69-158cf9b03ea6"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), ComImport]
     public interface IVSPortAx
     {
         /// <summary>

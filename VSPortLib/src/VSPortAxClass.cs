@@ -6,11 +6,11 @@ namespace VSPortLib
 
     /// <summary>
     /// Runtime-backed coclass. ClassInterfaceType.None exposes only the interfaces listed.
-    /// TypeLibType 6 marks it creatable and licensed, so creating an instance may require the
+    /// TypeLibType marks it creatable and licensed, so creating an instance may require the
     /// control's license. ComSourceInterfaces names the outgoing event interface; entries in that
     /// string are separated and ended by null characters.
     /// </summary>
-    [ComSourceInterfaces("VSPortLib._IVSPortAxEvents\0\0"), Guid("e0947e75-cda3-445f-a577-14a3d40efcab"), TypeLibType(6), ClassInterface(ClassInterfaceType.None), ComImport]
+    [ComSourceInterfaces("VSPortLib._IVSPortAxEvents\0\0"), Guid("e0947e75-cda3-445f-a577-14a3d40efcab"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FLicensed), ClassInterface(ClassInterfaceType.None), ComImport]
     public class VSPortAxClass : IVSPortAx, VSPortAx, _IVSPortAxEvents_Event
     {
         /// <summary>

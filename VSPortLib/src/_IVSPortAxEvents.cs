@@ -4,11 +4,11 @@ namespace VSPortLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Pure dispinterface (InterfaceType 2). The object raises events by DispId, so declaration
+    /// Pure dispinterface (InterfaceIsIDispatch). The object raises events by DispId, so declaration
     /// order does not matter here, but DispIds and parameter types do. Changing a DispId stops that
     /// event from reaching its handler.
     /// </summary>
-    [Guid("63bfb825-3877-46bb-99d3-47084edcf250"), TypeLibType((short) 0x1000), InterfaceType((short) 2), ComImport]
+    [Guid("63bfb825-3877-46bb-99d3-47084edcf250"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface _IVSPortAxEvents
     {
         [DispId(1)]

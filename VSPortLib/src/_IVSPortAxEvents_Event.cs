@@ -6,7 +6,7 @@ namespace VSPortLib
     /// The events of VSPortAxClass. ComEventInterface tells the runtime to back them with
     /// _IVSPortAxEvents_EventProvider, which connects a _IVSPortAxEvents sink to the object.
     /// </summary>
-    [ComEventInterface(typeof(_IVSPortAxEvents), typeof(_IVSPortAxEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
+    [ComEventInterface(typeof(_IVSPortAxEvents), typeof(_IVSPortAxEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface _IVSPortAxEvents_Event
     {
         event _IVSPortAxEvents_OnBaudRateEventHandler OnBaudRateEvent;
