@@ -1,6 +1,5 @@
 namespace VSPortLib
 {
-    using System;
     using System.Runtime.InteropServices;
 
     /// <summary>
