@@ -19,74 +19,62 @@ namespace AxVSPortLib
 
 		public virtual void OnBaudRate(int baudrate)
 		{
-			_IVSPortAxEvents_OnBaudRateEvent e = new _IVSPortAxEvents_OnBaudRateEvent(baudrate);
-			this.parent.RaiseOnOnBaudRate(this.parent, e);
+			this.parent.RaiseOnOnBaudRate(this.parent, new _IVSPortAxEvents_OnBaudRateEvent(baudrate));
 		}
 
 		public virtual void OnBreak(bool bBreak)
 		{
-			_IVSPortAxEvents_OnBreakEvent e = new _IVSPortAxEvents_OnBreakEvent(bBreak);
-			this.parent.RaiseOnOnBreak(this.parent, e);
+			this.parent.RaiseOnOnBreak(this.parent, new _IVSPortAxEvents_OnBreakEvent(bBreak));
 		}
 
 		public virtual void OnDTR(bool dtr)
 		{
-			_IVSPortAxEvents_OnDTREvent e = new _IVSPortAxEvents_OnDTREvent(dtr);
-			this.parent.RaiseOnOnDTR(this.parent, e);
+			this.parent.RaiseOnOnDTR(this.parent, new _IVSPortAxEvents_OnDTREvent(dtr));
 		}
 
 		public virtual void OnEvent(int evtMask)
 		{
-			_IVSPortAxEvents_OnEventEvent e = new _IVSPortAxEvents_OnEventEvent(evtMask);
-			this.parent.RaiseOnOnEvent(this.parent, e);
+			this.parent.RaiseOnOnEvent(this.parent, new _IVSPortAxEvents_OnEventEvent(evtMask));
 		}
 
 		public virtual void OnHandflow(int controlHandShake, int flowReplace, int xOnLimit, int xOffLimit)
 		{
-			_IVSPortAxEvents_OnHandflowEvent e = new _IVSPortAxEvents_OnHandflowEvent(controlHandShake, flowReplace, xOnLimit, xOffLimit);
-			this.parent.RaiseOnOnHandflow(this.parent, e);
+			this.parent.RaiseOnOnHandflow(this.parent, new _IVSPortAxEvents_OnHandflowEvent(controlHandShake, flowReplace, xOnLimit, xOffLimit));
 		}
 
 		public virtual void OnLineControl(int stopBits, int parity, int wordLength)
 		{
-			_IVSPortAxEvents_OnLineControlEvent e = new _IVSPortAxEvents_OnLineControlEvent(stopBits, parity, wordLength);
-			this.parent.RaiseOnOnLineControl(this.parent, e);
+			this.parent.RaiseOnOnLineControl(this.parent, new _IVSPortAxEvents_OnLineControlEvent(stopBits, parity, wordLength));
 		}
 
 		public virtual void OnOpenClose(bool opened)
 		{
-			_IVSPortAxEvents_OnOpenCloseEvent e = new _IVSPortAxEvents_OnOpenCloseEvent(opened);
-			this.parent.RaiseOnOnOpenClose(this.parent, e);
+			this.parent.RaiseOnOnOpenClose(this.parent, new _IVSPortAxEvents_OnOpenCloseEvent(opened));
 		}
 
 		public virtual void OnRING(bool ring)
 		{
-			_IVSPortAxEvents_OnRINGEvent e = new _IVSPortAxEvents_OnRINGEvent(ring);
-			this.parent.RaiseOnOnRING(this.parent, e);
+			this.parent.RaiseOnOnRING(this.parent, new _IVSPortAxEvents_OnRINGEvent(ring));
 		}
 
 		public virtual void OnRTS(bool rts)
 		{
-			_IVSPortAxEvents_OnRTSEvent e = new _IVSPortAxEvents_OnRTSEvent(rts);
-			this.parent.RaiseOnOnRTS(this.parent, e);
+			this.parent.RaiseOnOnRTS(this.parent, new _IVSPortAxEvents_OnRTSEvent(rts));
 		}
 
 		public virtual void OnRxChar(int count)
 		{
-			_IVSPortAxEvents_OnRxCharEvent e = new _IVSPortAxEvents_OnRxCharEvent(count);
-			this.parent.RaiseOnOnRxChar(this.parent, e);
+			this.parent.RaiseOnOnRxChar(this.parent, new _IVSPortAxEvents_OnRxCharEvent(count));
 		}
 
 		public virtual void OnSpecialChars(int eofChar, int errorChar, int breakChar, int eventChar, int xOnChar, int xOffChar)
 		{
-			_IVSPortAxEvents_OnSpecialCharsEvent e = new _IVSPortAxEvents_OnSpecialCharsEvent(eofChar, errorChar, breakChar, eventChar, xOnChar, xOffChar);
-			this.parent.RaiseOnOnSpecialChars(this.parent, e);
+			this.parent.RaiseOnOnSpecialChars(this.parent, new _IVSPortAxEvents_OnSpecialCharsEvent(eofChar, errorChar, breakChar, eventChar, xOnChar, xOffChar));
 		}
 
 		public virtual void OnTimeouts(int readIntervalTimeout, int readTotalTimeoutMultiplier, int readTotalTimeoutConstant, int writeTotalTimeoutMultiplier, int writeTotalTimeoutConstant)
 		{
-			_IVSPortAxEvents_OnTimeoutsEvent e = new _IVSPortAxEvents_OnTimeoutsEvent(readIntervalTimeout, readTotalTimeoutMultiplier, readTotalTimeoutConstant, writeTotalTimeoutMultiplier, writeTotalTimeoutConstant);
-			this.parent.RaiseOnOnTimeouts(this.parent, e);
+			this.parent.RaiseOnOnTimeouts(this.parent, new _IVSPortAxEvents_OnTimeoutsEvent(readIntervalTimeout, readTotalTimeoutMultiplier, readTotalTimeoutConstant, writeTotalTimeoutMultiplier, writeTotalTimeoutConstant));
 		}
 	}
 }
